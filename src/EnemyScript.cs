@@ -8,6 +8,7 @@ public class EnemyScript : MonoBehaviour {
     public bool isActive;
     
     public virtual void Active() {
+        isActive = true;
     }
 
     public virtual void Die() { 

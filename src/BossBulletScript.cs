@@ -1,0 +1,5 @@
+/// <summary>
+/// The boss's bullet.
+/// </summary>
+public class BossBulletScript : EnemyBulletScript {
+}
