@@ -13,10 +13,6 @@ namespace UnityEngine {
             return Euler(euler.x, euler.y, euler.z);
         }
 
-        public Vector3 eulerAngles {
-            get { return new Vector3(0, 0, (angle % 360 + 360) % 360); }
-        }
-
         public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta) {
             float delta = ((to.angle - from.angle) % 360 + 540) % 360 - 180;
             return Euler(0, 0, from.angle + System.Math.Clamp(delta, -maxDegreesDelta, maxDegreesDelta));
