@@ -79,6 +79,7 @@ public class RunnerGroupScript : MonoBehaviour {
                 if (positionX == minPositionX) {
                     if (positionX > Camera.main.transform.position.x - Common.ScreenSize().x + 0.96f) {
                         gameObjects.RemoveAt(i);
+                        continue;
                     }
                 }
 

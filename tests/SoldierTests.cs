@@ -99,6 +99,10 @@ public class SoldierTests : GameTest {
         }
         Assert.Null(FirstSoldier());
 
+        Program.tiles[7].transform.position = Program.tiles[5].transform.position;
+        Engine.Touch(Program.mainCamera, Program.tiles[7]);
+        Assert.Null(FirstSoldier());
+
         Program.tiles[0].tag = "Ground";
         Program.tiles[10].name = "Ground";
         Engine.Touch(Program.mainCamera, Program.boss.gameObject);
