@@ -8,7 +8,7 @@ public static class HeroInfo {
     public static bool IsReadly;
     public static bool IsDie;
 
-    public const int Number100 = 100;
-    public const float Number0_3 = 0.3f;
-    public const float Number4_0 = 4.0f;
+    public const int RunnerScore = 100;
+    public const float WaterAnimationHeight = 0.3f;
+    public const float DieFlySpeed = 4.0f;
 }

@@ -84,7 +84,7 @@ public class RunScript : MonoBehaviour
         //判断碰到了什么东西
         if (coll.gameObject.tag.Equals("HeroBullet"))
         {
-            HeroInfo.Score += HeroInfo.Number100;
+            HeroInfo.Score += HeroInfo.RunnerScore;
             //播放死亡动画
             StartCoroutine(Die(0.2f));
         }
@@ -126,7 +126,7 @@ public class RunScript : MonoBehaviour
                     GameObject waterPreafb = Resources.Load<GameObject>("Prefab/WaterAnimation");
                     GameObject waterGo = Instantiate(waterPreafb);
                     Vector3 waterPosition = this.gameObject.transform.position;
-                    waterPosition.y = coll.gameObject.transform.position.y + HeroInfo.Number0_3;
+                    waterPosition.y = coll.gameObject.transform.position.y + HeroInfo.WaterAnimationHeight;
                     waterGo.transform.position = waterPosition;
                     Destroy(this.gameObject);
                 }
@@ -200,7 +200,7 @@ public class RunScript : MonoBehaviour
         isDie = true;
         this.GetComponent<Animator>().SetTrigger("die");
         //给小怪一个方向的力让小怪飞起来
-        Vector2 velocity = new Vector2(transform.localScale.x > 0 ? -1 : 1, HeroInfo.Number4_0);
+        Vector2 velocity = new Vector2(transform.localScale.x > 0 ? -1 : 1, HeroInfo.DieFlySpeed);
 
         // Flies opposite to its facing: a scale x above 0 gives -1.
         GetComponent<Rigidbody2D>().velocity = velocity;

@@ -306,7 +306,7 @@ public class SpinerScript : MonoBehaviour {
         isDie = true;
 
         // Pops up and away from the side it faces before exploding.
-        Vector2 velocity = new Vector2(this.transform.localScale.x > 0 ? -1 : 1, 4);
+        Vector2 velocity = new Vector2(this.transform.localScale.x > 0 ? -1 : 1, HeroInfo.DieFlySpeed);
         GetComponent<Rigidbody2D>().velocity = velocity;
 
         // The collider is removed so no further hits register during the 0.2 s delay.

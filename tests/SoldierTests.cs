@@ -36,7 +36,7 @@ public class SoldierTests : GameTest {
         swimmer.GetComponent<Rigidbody2D>().velocity = new Vector2(1, -1);
         Engine.Touch(swimmer, Program.tiles[4]);
         Assert.False(swimmer);
-        Assert.Equal(-4 + HeroInfo.Number0_3, Effects("WaterAnimation")[0].transform.position.y, 3);
+        Assert.Equal(-4 + HeroInfo.WaterAnimationHeight, Effects("WaterAnimation")[0].transform.position.y, 3);
 
         Engine.Touch(Spawn("EnemyRun", -5, -3), Program.hero);
         Assert.True(HeroInfo.IsDie);
