@@ -94,9 +94,7 @@ public class HitScript : MonoBehaviour {
         Vector2 position = this.transform.position;
         Vector2 boxSize = new Vector2(0.6f, 0.6f);
 
-        Vector2 vector2 = new Vector2(Random.Range(position.x - boxSize.x, position.x + boxSize.x),
+        return new Vector2(Random.Range(position.x - boxSize.x, position.x + boxSize.x),
             Random.Range(position.y - boxSize.y, position.y + boxSize.y));
-
-        return vector2;
     }
 }

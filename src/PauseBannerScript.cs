@@ -33,8 +33,6 @@ public class PauseBannerScript : MonoBehaviour
     private void LoadSound()
     {
         Common.ChangeAudioVolume(); ;
-        // This is label text for display, not a file name.
-        string fileName = Common.IsSoundOn ? "Sound:On" : "Sound:Off";
-        textSound.text = fileName;
+        textSound.text = Common.IsSoundOn ? "Sound:On" : "Sound:Off";
     }
 }
