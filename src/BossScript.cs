@@ -127,26 +127,26 @@ public class BossScript : MonoBehaviour {
         Vector2 position = this.transform.position;
         Vector2 boxSize = new Vector2(2, 3);
 
-        float tme=0;
+        float delay=0;
 
         // 40 explosions are spaced 0.05 s apart at random points within ±2 x and ±3 y of the boss.
-        // tme ends near 2.0 s.
+        // delay ends near 2.0 s.
         for (int i = 0; i < 40; i++) {
 
-            Vector2 vector2 = new Vector2(Random.Range(position.x - boxSize.x, position.x + boxSize.x),
+            Vector2 explosivePosition = new Vector2(Random.Range(position.x - boxSize.x, position.x + boxSize.x),
            Random.Range(position.y - boxSize.y, position.y + boxSize.y));
 
            
-            StartCoroutine(AddExplosive(tme, vector2,UnityEngine.Random.Range(1,3)));
-            tme += 0.05f; 
+            StartCoroutine(AddExplosive(delay, explosivePosition,UnityEngine.Random.Range(1,3)));
+            delay += 0.05f; 
 
         }
 
 
         // The core dies at two thirds of the chain (about 1.33 s). The level finishes 2 s after
         // the last explosion (about 4 s).
-        StartCoroutine(BossExplosive(tme * 2f / 3f));
-        StartCoroutine(HeroWalk(tme + 2));
+        StartCoroutine(BossExplosive(delay * 2f / 3f));
+        StartCoroutine(HeroWalk(delay + 2));
        
     }
 

@@ -28,10 +28,10 @@ public class MountainContrainScript : MonoBehaviour
         Vector3 change = cameraPos - lastCameraPos;
         change *= speed;
 
-        Vector3 moveForce = this.transform.position;
-        moveForce.x -= change.x;
+        Vector3 position = this.transform.position;
+        position.x -= change.x;
 
-        this.transform.position = moveForce;
+        this.transform.position = position;
     }
     private void AddMountain(float positionX)
     {

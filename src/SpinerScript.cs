@@ -229,13 +229,13 @@ public class SpinerScript : MonoBehaviour {
 
     void BeginBullet(GameObject bulletClone, Vector2 speed) {
 
-        GameObject eny = GameObject.Instantiate(bulletClone);
+        GameObject bullet = GameObject.Instantiate(bulletClone);
 
         Vector3 position = gunPositionGO.transform.position;
         position.z = -3.5f;
-        eny.transform.position = position;
+        bullet.transform.position = position;
 
-        EnemyBulletScript enemyBulletScript = eny.GetComponent<EnemyBulletScript>();
+        EnemyBulletScript enemyBulletScript = bullet.GetComponent<EnemyBulletScript>();
 
         // The prefab is either one bullet or a group whose children each carry HeroBulletScript.
         if (enemyBulletScript) {
@@ -243,9 +243,9 @@ public class SpinerScript : MonoBehaviour {
         }
         else {
 
-            for (int i = 0; i < eny.transform.childCount; i++) {
+            for (int i = 0; i < bullet.transform.childCount; i++) {
                 
-                eny.transform.GetChild(i).GetComponent<HeroBulletScript>().StartFly(speed);
+                bullet.transform.GetChild(i).GetComponent<HeroBulletScript>().StartFly(speed);
             }
         }
     }
@@ -260,13 +260,13 @@ public class SpinerScript : MonoBehaviour {
 
         isMoveHide = !isMoveHide;
 
-        float previousDelay = 3f;
+        float nextDelay = 3f;
 
         if (isActive) {
 
             if (isMoveHide) {
                 animator.SetTrigger("hide");
-                previousDelay = 2f;
+                nextDelay = 2f;
             } else {
 
                 animator.SetTrigger("show");
@@ -274,7 +274,7 @@ public class SpinerScript : MonoBehaviour {
             }
         }
 
-        StartCoroutine(ChangeState(previousDelay));
+        StartCoroutine(ChangeState(nextDelay));
 
     }
 

@@ -105,22 +105,22 @@ public class Tank1Script : EnemyScript {
 
     void BeginBullet(GameObject bulletClone,Vector2 speed) {
 
-        GameObject eny = GameObject.Instantiate(bulletClone);
+        GameObject bullet = GameObject.Instantiate(bulletClone);
 
         // Bullets start at the tank's centre, not at a muzzle point.
         Vector3 position = this.transform.position;
         position.z = -3.5f;
-        eny.transform.position = position;
+        bullet.transform.position = position;
 
-        EnemyBulletScript enemyBulletScript = eny.GetComponent<EnemyBulletScript>();
+        EnemyBulletScript enemyBulletScript = bullet.GetComponent<EnemyBulletScript>();
 
         if (enemyBulletScript) {
             enemyBulletScript.StartFly(speed);
         } else {
 
-            for (int i = 0; i < eny.transform.childCount;i++) {
+            for (int i = 0; i < bullet.transform.childCount;i++) {
 
-                eny.transform.GetChild(i).GetComponent<HeroBulletScript>().StartFly(speed);
+                bullet.transform.GetChild(i).GetComponent<HeroBulletScript>().StartFly(speed);
             }
 
         }

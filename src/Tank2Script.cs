@@ -86,22 +86,22 @@ public class Tank2Script : EnemyScript {
 
     void BeginBullet(GameObject bulletClone, Vector2 speed) {
 
-        GameObject eny = GameObject.Instantiate(bulletClone);
+        GameObject bullet = GameObject.Instantiate(bulletClone);
 
         // Bullets start at the gunPosition muzzle, not at the tank's centre.
         Vector3 position = gunPosition.position;
         position.z = -3.5f;
-        eny.transform.position = position;
+        bullet.transform.position = position;
 
-        EnemyBulletScript enemyBulletScript = eny.GetComponent<EnemyBulletScript>();
+        EnemyBulletScript enemyBulletScript = bullet.GetComponent<EnemyBulletScript>();
 
         if (enemyBulletScript) {
             enemyBulletScript.StartFly(speed);
         } else {
 
-            for (int i = 0; i < eny.transform.childCount; i++) {
+            for (int i = 0; i < bullet.transform.childCount; i++) {
 
-                eny.transform.GetChild(i).GetComponent<HeroBulletScript>().StartFly(speed);
+                bullet.transform.GetChild(i).GetComponent<HeroBulletScript>().StartFly(speed);
             }
 
         }
